@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+using Prime31;
+
+/// <summary>
+/// This class has no behaviour beyond an empty Main.
+/// </summary>
+[Serializable]
+public class adRectTest : MonoBehaviour{
+	public virtual void  Main (){
+	}
+}

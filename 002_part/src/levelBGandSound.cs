@@ -1,0 +1,105 @@
+using System;
+[System.Serializable]
+public class levelBGandSound : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GameObject platformIMG;
+    public UnityEngine.AudioClip musicTrack1;
+    public UnityEngine.AudioClip musicTrack2;
+    public UnityEngine.AudioClip musicTrack3;
+    public UnityEngine.AudioClip musicTrack4;
+    public UnityEngine.AudioClip musicTrack5;
+    public UnityEngine.Sprite bgIMG01;
+    public UnityEngine.Sprite bgIMG02;
+    public UnityEngine.Sprite bgIMG03;
+    public UnityEngine.Sprite bgIMG04;
+    public UnityEngine.Sprite bgIMG05;
+    public UnityEngine.Sprite bgIMG06;
+    public UnityEngine.Color32 bgColor01;
+    public UnityEngine.Color32 bgColor02;
+    public UnityEngine.Color32 bgColor03;
+    public UnityEngine.Color32 bgColor04;
+    public UnityEngine.Color32 bgColor05;
+    public UnityEngine.Color32 platformColor01;
+    public UnityEngine.Color32 platformColor02;
+    public UnityEngine.Color32 platformColor03;
+    public UnityEngine.Color32 platformColor04;
+    public UnityEngine.Color32 platformColor05;
+    public levelBGandSound() {
+    }
+    public virtual void Awake()
+    {
+        // Looked up by name in Awake so Start can recolour it; the scene needs an object named
+        // "platGraphic".
+        this.platformIMG = (UnityEngine.GameObject)UnityEngine.GameObject.Find("platGraphic");
+    }
+    public virtual void Start()
+    {
+        // Assumes the scene name has at least 11 characters, or Substring throws. Only the 11th
+        // character, the variation digit, is used afterwards.
+        string bgVarCut = ((string)UnityEngine.Application.loadedLevelName).Substring(9, 1);
+        string bgVar = ((string)UnityEngine.Application.loadedLevelName).Substring(10, 1);
+        // Digit pairs 1/9, 2/8, 3/7, 4/6 and 5/0 share a colour set. Every branch assigns
+        // musicTrack1, so tracks 2 to 5 never play from here. The clip is only assigned, not
+        // played. A non-digit leaves the colours untouched.
+        if (bgVar == "1" || bgVar == "9") {
+            ((UnityEngine.AudioSource)((UnityEngine.AudioSource)((UnityEngine.Camera)UnityEngine.Camera.main).GetComponent(typeof(UnityEngine.AudioSource)))).GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack1;
+            this.GetComponent<UnityEngine.Renderer>().material.color = this.bgColor01;
+            ((UnityEngine.Renderer)((UnityEngine.GameObject)this.platformIMG).GetComponent<UnityEngine.Renderer>()).material.color = this.platformColor01;
+        } else {
+            if (bgVar == "2" || bgVar == "8") {
+                ((UnityEngine.AudioSource)((UnityEngine.AudioSource)((UnityEngine.Camera)UnityEngine.Camera.main).GetComponent(typeof(UnityEngine.AudioSource)))).GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack1;
+                this.GetComponent<UnityEngine.Renderer>().material.color = this.bgColor02;
+                ((UnityEngine.Renderer)((UnityEngine.GameObject)this.platformIMG).GetComponent<UnityEngine.Renderer>()).material.color = this.platformColor02;
+            } else {
+                if (bgVar == "3" || bgVar == "7") {
+                    ((UnityEngine.AudioSource)((UnityEngine.AudioSource)((UnityEngine.Camera)UnityEngine.Camera.main).GetComponent(typeof(UnityEngine.AudioSource)))).GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack1;
+                    this.GetComponent<UnityEngine.Renderer>().material.color = this.bgColor03;
+                    ((UnityEngine.Renderer)((UnityEngine.GameObject)this.platformIMG).GetComponent<UnityEngine.Renderer>()).material.color = this.platformColor03;
+                } else {
+                    if (bgVar == "4" || bgVar == "6") {
+                        ((UnityEngine.AudioSource)((UnityEngine.AudioSource)((UnityEngine.Camera)UnityEngine.Camera.main).GetComponent(typeof(UnityEngine.AudioSource)))).GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack1;
+                        this.GetComponent<UnityEngine.Renderer>().material.color = this.bgColor04;
+                        ((UnityEngine.Renderer)((UnityEngine.GameObject)this.platformIMG).GetComponent<UnityEngine.Renderer>()).material.color = this.platformColor04;
+                    } else {
+                        if (bgVar == "5" || bgVar == "0") {
+                            ((UnityEngine.AudioSource)((UnityEngine.AudioSource)((UnityEngine.Camera)UnityEngine.Camera.main).GetComponent(typeof(UnityEngine.AudioSource)))).GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack1;
+                            this.GetComponent<UnityEngine.Renderer>().material.color = this.bgColor05;
+                            ((UnityEngine.Renderer)((UnityEngine.GameObject)this.platformIMG).GetComponent<UnityEngine.Renderer>()).material.color = this.platformColor05;
+                        }
+                    }
+                }
+            }
+        }
+        //SWITCH background based on level number paired with internal variation
+        string sceneNum = ((string)UnityEngine.Application.loadedLevel.ToString()).Substring(0, 1);
+        int levelByte = int.Parse(sceneNum);
+        // The variation character must be a digit, or int.Parse throws.
+        int currByte = int.Parse(bgVar);
+        // The sum of the scene digit and the variation digit picks the background. For example 1 +
+        // 0 = 1 gives bgIMG01, and 9 + 9 = 18 also gives bgIMG01. The pattern mirrors across 6/7
+        // and 12/13. A sum of 0 matches nothing, so the sprite stays as placed.
+        if (levelByte + currByte == 1 || levelByte + currByte == 12 || levelByte + currByte == 18) {
+            ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG01;
+        } else {
+            if (levelByte + currByte == 2 || levelByte + currByte == 11 || levelByte + currByte == 17) {
+                ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG02;
+            } else {
+                if (levelByte + currByte == 3 || levelByte + currByte == 10 || levelByte + currByte == 16) {
+                    ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG03;
+                } else {
+                    if (levelByte + currByte == 4 || levelByte + currByte == 9 || levelByte + currByte == 15) {
+                        ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG04;
+                    } else {
+                        if (levelByte + currByte == 5 || levelByte + currByte == 8 || levelByte + currByte == 14) {
+                            ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG05;
+                        } else {
+                            if (levelByte + currByte == 6 || levelByte + currByte == 7 || levelByte + currByte == 13) {
+                                ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG06;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+}
