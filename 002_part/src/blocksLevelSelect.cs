@@ -13,7 +13,7 @@ public class blocksLevelSelect : MonoBehaviour
 	string level;
 	public bool readyToPlay;
 	public float timer;
-	public Sprite lockedSprite;
+	public UnityEngine.Sprite lockedSprite;
 	public GameObject chanWindowPrefab;
 	public GameObject channelMusic;
 	public bool loadingLevel;

@@ -78,7 +78,7 @@ public class lampSwitch : UnityEngine.MonoBehaviour
         } else {
             ((SmoothMoves.BoneAnimation)this.shelvesAni).RestoreBoneTexture("Jar");
         }
-        ((UnityEngine.Renderer)((UnityEngine.ParticleSystem)((UnityEngine.ParticleSystem)this.dustParticles.GetComponent(typeof(UnityEngine.ParticleSystem))).GetComponent<UnityEngine.Renderer>())).enabled = true;
+        ((UnityEngine.Renderer)((UnityEngine.ParticleSystem)this.dustParticles.GetComponent(typeof(UnityEngine.ParticleSystem))).GetComponent<UnityEngine.Renderer>()).enabled = true;
         // The lit state is built from the glow, light and lit title sprite plus lit TV frames.
         // lightOff must reverse each of these or the two states mix.
         this.yellowLumi.SetActive(true);
@@ -113,7 +113,7 @@ public class lampSwitch : UnityEngine.MonoBehaviour
             ((SmoothMoves.BoneAnimation)this.shelvesAni).RestoreBoneTexture("Jar");
             ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.shelvesAni.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "brainJarEmptyLit", "titleScreen", "brainJarEmpty");
         }
-        ((UnityEngine.Renderer)((UnityEngine.ParticleSystem)((UnityEngine.ParticleSystem)this.dustParticles.GetComponent(typeof(UnityEngine.ParticleSystem))).GetComponent<UnityEngine.Renderer>())).enabled = false;
+        ((UnityEngine.Renderer)((UnityEngine.ParticleSystem)this.dustParticles.GetComponent(typeof(UnityEngine.ParticleSystem))).GetComponent<UnityEngine.Renderer>()).enabled = false;
         // TV bones are restored here rather than swapped back frame by frame. The zombie's tint
         // goes back to white at full weight.
         this.yellowLumi.SetActive(false);
