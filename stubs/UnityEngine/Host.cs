@@ -40,6 +40,8 @@ namespace UnityEngine
 		// Forgets every object, scene, setting and plugin state: a fresh start of the player.
 		public static void Reset()
 		{
+			foreach (GameObject go in objects)
+				foreach (Component c in go.components) c.destroyed = go.destroyed = true;
 			objects.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); pendingStarts.Clear();
 			scenes.Clear(); log.Clear(); errors.Clear(); openedURLs.Clear();
 			now = 0; frame = 0; vibrations = 0; pendingLoad = null; pressed = null; building = 0;
@@ -114,6 +116,7 @@ namespace UnityEngine
 			EndOfFrame();
 			LoadPending();
 			EndOfFrame();
+			Input.touches.Clear();
 		}
 
 		// Steps frames of the given length until the time has passed.
