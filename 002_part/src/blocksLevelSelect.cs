@@ -95,9 +95,7 @@ public class blocksLevelSelect : MonoBehaviour
 
 		if (releasedPosition.x > touchedPosition.x + swipeLength)
 			channelList.SendMessage ("swipeRight");
-		// This is a separate if, not an else-if, so a right swipe still reaches the tap branches
-		// below it.
-		if (releasedPosition.x < touchedPosition.x - swipeLength)
+		else if (releasedPosition.x < touchedPosition.x - swipeLength)
 			channelList.SendMessage ("swipeLeft");
 		else if (!readyToPlay && playable) {
 			// This resets every tile, this one included, so only one tile is selected at a time.
