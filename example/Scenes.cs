@@ -347,7 +347,9 @@ public static class Scenes
 		Obj("platGraphic", null, 0, -0.5f).AddComponent<SpriteRenderer>();
 		Clickable("destroyWall", null, 0, -7);
 		Clickable("rocketWall", null, 0, 8);
-		LoadingScreen().AddComponent<newLevelLoaded>();
+		GameObject loading = LoadingScreen();
+		loading.AddComponent<newLevelLoaded>();
+		loading.transform.FindChild("loadingAni").gameObject.SetActive(true);
 	}
 
 	static GameObject Clickable(string name, GameObject parent, float x, float y)
@@ -399,6 +401,7 @@ public static class Scenes
 				Block(zombie, BlockTemplate.ShapeType.BigSquare, 2, 3),
 				Block(brain, BlockTemplate.ShapeType.SmallSquare, -1, 3),
 				Block(brain, BlockTemplate.ShapeType.Triangle, 1, 3, 90),
+				Block(brain, BlockTemplate.ShapeType.Rectangle, 0, 5),
 				Block(BlockTemplate.BlockType.Static, BlockTemplate.ShapeType.RectangleLongest, 0, -1),
 				Block(BlockTemplate.BlockType.Crate, BlockTemplate.ShapeType.SmallSquare, 3),
 			};
@@ -407,6 +410,7 @@ public static class Scenes
 				new BlockTemplate { blockType = BlockTemplate.BlockType.GoBoom, rowPosition = 0, boomTimer = 3 },
 				Block(zombie, BlockTemplate.ShapeType.SmallSquare, -2),
 				Block(zombie, BlockTemplate.ShapeType.LShape, 2),
+				Block(zombie, BlockTemplate.ShapeType.SmallSquare, -1, 5),
 				Block(brain, BlockTemplate.ShapeType.RectangleLonger, 0, 3),
 				Block(BlockTemplate.BlockType.IceBlock, BlockTemplate.ShapeType.SmallSquare, -3, 3),
 				Block(BlockTemplate.BlockType.RocketBlock, BlockTemplate.ShapeType.SmallSquare, 3, 3),
@@ -457,7 +461,7 @@ public static class Scenes
 		GameObject explodeEffect = Host.Prefab("explodeEffect");
 		explodeEffect.AddComponent<explodeFlash>().expFlash = flash;
 		GameObject frozenScreen = Host.Prefab("frozenScreen");
-		frozenScreen.AddComponent<iceBlockFreeze>().timeTilNormal = 3;
+		frozenScreen.AddComponent<iceBlockFreeze>().timeTilNormal = 5;
 		Obj("frost", frozenScreen).AddComponent<iceBlockMelt>();
 		GameObject zombieAni = Ani("zombieAni", "Mouth", "mouthOpen", "Eyes", "zombieEyes");
 		zombieAni.AddComponent<zMannerisms>();

@@ -403,7 +403,7 @@ namespace UnityEngine
 			for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsNotSerialized || f.Name == "awoken" || f.Name == "started") continue;
+					if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.Name == "awoken" || f.Name == "started") continue;
 					object value = f.GetValue(from);
 					Object mapped;
 					if (value is Object o && o != null && map.TryGetValue(o, out mapped)) value = mapped;
