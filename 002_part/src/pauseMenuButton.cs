@@ -80,7 +80,7 @@ public class pauseMenuButton : MonoBehaviour {
 					// Music is re-enabled at full volume because a retry skips the unpause path
 					// that would set it back.
 					if (musicStatus == "On"){
-						gameRules.SendMessage("enableMusic", 1);
+						gameRules.SendMessage("enableMusic", 1f);
 					}
 					
 					Application.LoadLevel(Application.loadedLevel);}
