@@ -101,11 +101,10 @@ namespace UnityEngine
 				for (int n = 0; n < 1000 && inv.next <= now + 1e-6 && !inv.owner.destroyed; n++)
 				{
 					if (inv.owner.gameObject.activeInHierarchy) Call(inv.owner, inv.method);
-					if (inv.rate <= 0) { inv.owner = null; break; }
 					inv.next += inv.rate;
 				}
 			}
-			invokes.RemoveAll(i => i.owner == null);
+			invokes.RemoveAll(i => i.owner.destroyed);
 			foreach (Coroutine c in coroutines.ToArray())
 			{
 				if (c.done) continue;
@@ -363,7 +362,7 @@ namespace UnityEngine
 				}
 		}
 
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
@@ -371,8 +370,8 @@ namespace UnityEngine
 			copy.name = source.name + "(Clone)";
 			foreach (KeyValuePair<Object, Object> pair in map)
 				if (pair.Key is Component from) CopyFields(from, (Component)pair.Value, map);
-			if (position.HasValue) copy.transform.position = position.Value;
-			if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			WakeTree(copy, null);
 			return map[original];
 		}

@@ -22,8 +22,6 @@ namespace UnityEngine
 
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 
-		public static Object Instantiate(Object original) { return Host.Clone(original, null, null); }
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Host.Clone(original, position, rotation); }
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
@@ -65,8 +63,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-
-		public GameObject gameObject { get { return this; } }
 
 		public bool activeSelf { get { return active; } }
 
@@ -155,7 +151,7 @@ namespace UnityEngine
 
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 
@@ -194,8 +190,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0f); }
-
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			Host.invokes.Add(new Host.Invocation { owner = this, method = methodName, next = Host.now + time, rate = repeatRate });
