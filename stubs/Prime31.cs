@@ -24,7 +24,11 @@ namespace Prime31
 			progress.Clear(); unlocked.Clear(); scores.Clear();
 		}
 
-		public static bool isSignedIn() { return signedIn; }
+		public static bool isSignedIn()
+		{
+			Debug.Log("PlayGameServices.isSignedIn");
+			return signedIn;
+		}
 
 		public static void authenticate()
 		{
@@ -105,7 +109,11 @@ namespace Prime31
 			interstitialReady |= fill;
 		}
 
-		public static bool isInterstitialReady() { return interstitialReady; }
+		public static bool isInterstitialReady()
+		{
+			Debug.Log("AdMobAndroid.isInterstitialReady");
+			return interstitialReady;
+		}
 
 		public static void displayInterstitial()
 		{
