@@ -175,6 +175,7 @@ public static class Scenes
 		totalsObject.AddComponent<GUIText>();
 		channelTotals totals = totalsObject.AddComponent<channelTotals>();
 		totals.pointsForAchievement = 20000;
+		totals.neededBrains = 108;
 		totals.brainText = Text("brainsText");
 
 		GameObject strip = Clickable("levelSets");

@@ -25,11 +25,11 @@ public class ChannelTests : GameTest
 		Assert.Null(LifeSprite(2, 3));
 		Assert.Null(LifeSprite(3, 1));
 		Assert.Equal("grayBrain", LifeSprite(3, 2).name);
-		Assert.Equal("4/135", Text(Find("brainsText")));
+		Assert.Equal("4/108", Text(Find("brainsText")));
 		Assert.Equal("800", Text(Find("channelTotals")));
 		Assert.Equal(4, PlayerPrefs.GetInt("chan01totalBrains"));
 		Assert.Equal(800, PlayerPrefs.GetInt("chan01totalPoints"));
-		Assert.Equal(2, PlayGameServices.progress["ACHIEVEMENT_CHAN01_BRAINS"]);
+		Assert.Equal(3, PlayGameServices.progress["ACHIEVEMENT_CHAN01_BRAINS"]);
 		Assert.Equal(4, PlayGameServices.progress["ACHIEVEMENT_CHAN01_POINTS"]);
 		Assert.Equal(800, PlayGameServices.scores["LEADERBOARD_CHAN01"][^1]);
 	}
@@ -42,20 +42,18 @@ public class ChannelTests : GameTest
 		PlayerPrefs.SetInt("chan01totalPoints", 900);
 		Host.Load("chan01");
 		Host.Step(0.05f);
-		Assert.Equal("3/135", Text(Find("brainsText")));
+		Assert.Equal("3/108", Text(Find("brainsText")));
 		Assert.Equal(50, PlayerPrefs.GetInt("chan01totalBrains"));
 		Assert.Equal(900, PlayerPrefs.GetInt("chan01totalPoints"));
 		Assert.False(PlayGameServices.progress.ContainsKey("ACHIEVEMENT_CHAN01_BRAINS"));
 
 		PlayerPrefs.DeleteAll();
-		Saved(1, 3, 0);
-		Saved(2, 3, 0);
+		for (int level = 1; level <= 36; level++) Saved(level, 3, 0);
 		Host.Load("chan01");
-		channelTotals totals = Find("channelTotals").GetComponent<channelTotals>();
-		totals.neededBrains = 6;
 		Host.Step(0.05f);
+		Assert.Equal("108/108", Text(Find("brainsText")));
 		Assert.Equal(new[] { "ACHIEVEMENT_CHAN01_BRAINS" }, PlayGameServices.unlocked);
-		Assert.True(totals.reportedBrains);
+		Assert.True(Find("channelTotals").GetComponent<channelTotals>().reportedBrains);
 	}
 
 	[Fact]

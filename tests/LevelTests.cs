@@ -246,6 +246,11 @@ public class LevelTests : GameTest
 		EnterLevel(2);
 		Host.Tap(Spawned("goBoom"));
 		Assert.True(Spawned("goBoom").GetComponent<blockRules>().exploded);
+
+		PlayerPrefs.SetString("soundSetting", "Off");
+		EnterLevel(2);
+		TapAndWait(Spawned("LshapeZombie"));
+		Assert.DoesNotContain("tripleBeep", Heard);
 	}
 
 	[Fact]
@@ -285,15 +290,24 @@ public class LevelTests : GameTest
 	[Fact]
 	public void FadingBlocksBoopAndGoUnlessSoundIsOff()
 	{
+		// Each saved setting, then the same flipped by the pause menu's sound button before they expire.
 		foreach (string sound in new[] { "On", "Off" })
+		foreach (bool flip in new[] { false, true })
 		{
 			PlayerPrefs.SetString("soundSetting", sound);
 			EnterLevel(3);
+			if (flip)
+			{
+				Host.Tap(Find("pauseButton"));
+				Host.Step(0.05f);
+				Host.Tap(Child(Find("pauseMenu"), "soundButton"));
+				Host.Tap(Find("pauseButton"));
+			}
 			Host.Run(7.5f);
 			Assert.Equal(2, Tagged("fadingBlock").Length);
 			Host.Run(1);
 			Assert.Empty(Tagged("fadingBlock"));
-			Assert.Equal(sound == "On" ? 2 : 0, Heard.Count(s => s == "fadingBoop"));
+			Assert.Equal((sound == "On") != flip ? 2 : 0, Heard.Count(s => s == "fadingBoop"));
 		}
 	}
 

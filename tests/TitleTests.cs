@@ -51,7 +51,12 @@ public class TitleTests : GameTest
 		Host.Swipe(tv, 30);
 		Host.Run(0.2f);
 		Assert.False(control.TVon);
+		// A press during the static frame, when the TV cannot be clicked, is no swipe on release.
 		Host.Swipe(tv, 100);
+		Vector2 point = new Vector2(Screen.width / 2 + 50, Screen.height / 2);
+		Host.Press(tv, point);
+		Host.Run(0.2f);
+		Host.Release(point);
 		Host.Run(0.2f);
 		Assert.Equal(1, control.channel);
 		Assert.True(PlayerPrefs.HasKey("swiped"));

@@ -258,7 +258,7 @@ public class blockGameRules : MonoBehaviour
 	{
 		GameObject[] goBooms = null;
 		goBooms = GameObject.FindGameObjectsWithTag("goBoom");
-		if (goBooms.Length > 0)
+		if (goBooms.Length > 0 && audioEnabled)
 		{
 			soundManager soundPlayer = (soundManager)extraRules.GetComponent(typeof(soundManager));
 			soundPlayer.PlaySound(soundPlayer.tripleBeepSFX);

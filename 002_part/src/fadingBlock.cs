@@ -32,6 +32,7 @@ public class fadingBlock : UnityEngine.MonoBehaviour
         // once even though Destroy takes effect only at the end of the frame.
         if (!this.dying && !(this.timer <= this.timeToDie)) {
             this.dying = true;
+            this.sfxEnabled = UnityEngine.PlayerPrefs.GetString("soundSetting", "On") != "Off";
             if (this.sfxEnabled) {
                 this.soundPlayer.PlaySound(this.soundPlayer.fadingBoop);
             }

@@ -128,8 +128,8 @@ namespace UnityEngine
 		public static void Press(GameObject go, Vector2 screenPoint)
 		{
 			Input.mousePosition = screenPoint;
-			pressed = go;
-			if (Clickable(go)) Send(go, "OnMouseDown", null, false, false, false);
+			pressed = Clickable(go) ? go : null;
+			if (pressed != null) Send(go, "OnMouseDown", null, false, false, false);
 		}
 
 		// The pointer comes up: OnMouseUp goes to the object that was pressed.
