@@ -367,6 +367,10 @@ public static class Scenes
 		bg.AddComponent<SpriteRenderer>();
 		levelBGandSound look = bg.AddComponent<levelBGandSound>();
 		look.musicTrack1 = Clip("levelTrack1", 60);
+		look.musicTrack2 = Clip("levelTrack2", 60);
+		look.musicTrack3 = Clip("levelTrack3", 60);
+		look.musicTrack4 = Clip("levelTrack4", 60);
+		look.musicTrack5 = Clip("levelTrack5", 60);
 		look.bgIMG01 = new Sprite("bg01");
 		look.bgIMG02 = new Sprite("bg02");
 		look.bgIMG03 = new Sprite("bg03");

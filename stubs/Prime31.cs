@@ -12,7 +12,8 @@ namespace Prime31
 	public static class PlayGameServices
 	{
 		static bool signedIn;
-		// Each achievement's last reported progress, the unlocked ones, each leaderboard's scores.
+		// Each achievement's progress (the sum of its increments), the unlocked ones, each
+		// leaderboard's scores.
 		public static readonly Dictionary<string, int> progress = new Dictionary<string, int>();
 		public static readonly List<string> unlocked = new List<string>();
 		public static readonly Dictionary<string, List<long>> scores = new Dictionary<string, List<long>>();
@@ -63,7 +64,7 @@ namespace Prime31
 		public static void incrementAchievement(string achievementId, int numSteps)
 		{
 			Debug.Log("PlayGameServices.incrementAchievement " + achievementId + " " + numSteps);
-			progress[achievementId] = numSteps;
+			progress[achievementId] = (progress.TryGetValue(achievementId, out int steps) ? steps : 0) + numSteps;
 		}
 
 		public static void submitScore(string leaderboardId, long score, string scoreTag)

@@ -212,10 +212,11 @@ public class AdsAndLayoutTests : GameTest
 		FollowTransform follow = Place<FollowTransform>("follower", f => { f.targetTransform = target; f.faceForward = true; });
 		Assert.Equal(target.position, follow.transform.position);
 		Assert.Equal(1, follow.transform.forward.x, 3);
-		SmoothFollow2D smooth = Place<SmoothFollow2D>("smooth", f => { f.target = target; f.offset = 1; f.smoothTime = 10; });
+		// It eases over its 0.3 s smooth time: one frame moves it only a little.
+		SmoothFollow2D smooth = Place<SmoothFollow2D>("smooth", f => { f.target = target; f.offset = 1; });
 		Host.Step(0.02f);
 		float y = smooth.transform.position.y;
-		Assert.InRange(y, 0.01f, 2.99f);
+		Assert.InRange(y, 0.01f, 0.1f);
 		Host.Run(3, 0.02f);
 		Assert.Equal(3, smooth.transform.position.y, 2);
 		Assert.Equal(0, smooth.transform.position.x);

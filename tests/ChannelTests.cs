@@ -32,6 +32,18 @@ public class ChannelTests : GameTest
 		Assert.Equal(3, PlayGameServices.progress["ACHIEVEMENT_CHAN01_BRAINS"]);
 		Assert.Equal(4, PlayGameServices.progress["ACHIEVEMENT_CHAN01_POINTS"]);
 		Assert.Equal(800, PlayGameServices.scores["LEADERBOARD_CHAN01"][^1]);
+
+		// Achievements are incremental: a reload adds nothing, and new lives and points add only
+		// the percentage they gain.
+		Host.Load("chan01");
+		Host.Step(0.05f);
+		Assert.Equal(3, PlayGameServices.progress["ACHIEVEMENT_CHAN01_BRAINS"]);
+		Assert.Equal(4, PlayGameServices.progress["ACHIEVEMENT_CHAN01_POINTS"]);
+		Saved(4, 3, 400);
+		Host.Load("chan01");
+		Host.Step(0.05f);
+		Assert.Equal(6, PlayGameServices.progress["ACHIEVEMENT_CHAN01_BRAINS"]);
+		Assert.Equal(6, PlayGameServices.progress["ACHIEVEMENT_CHAN01_POINTS"]);
 	}
 
 	[Fact]

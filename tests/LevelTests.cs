@@ -251,6 +251,15 @@ public class LevelTests : GameTest
 		EnterLevel(2);
 		TapAndWait(Spawned("LshapeZombie"));
 		Assert.DoesNotContain("tripleBeep", Heard);
+
+		// A bomb that leaves the field while it shows zero ends the countdown quietly.
+		TapAndWait(Spawned("rectangleLongerBrain"));
+		Host.Tap(Find("smallSquareZombie(Clone)"));
+		Host.Run(0.3f);
+		Host.Contact(Spawned("goBoom"), Find("rocketWall"));
+		Host.Run(0.5f);
+		Assert.Null(Spawned("goBoom"));
+		Assert.Empty(Host.errors);
 	}
 
 	[Fact]

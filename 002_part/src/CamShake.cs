@@ -23,6 +23,11 @@ public class CamShake : MonoBehaviour{
 			rotation.z = ((UnityEngine.Random.Range(- shake_intensity, shake_intensity)) * .2f);
 			transform.rotation = rotation;
 			shake_intensity -= shake_decay * Time.deltaTime;
+			// Once the shake dies out, the camera goes back to its Awake pose.
+			if (shake_intensity <= 0) {
+				transform.position = originPosition;
+				transform.rotation = originRotation;
+			}
 		}
 	}
 	public virtual void  Shake (){

@@ -18,7 +18,7 @@ public class SmoothFollow2D : UnityEngine.MonoBehaviour
 			thisTransform.position.y, 
 			( target.position.y + offset), 
 			ref velocity.y, 
-			smoothTime * UnityEngine.Time.deltaTime);
+			smoothTime);
 		thisTransform.position = new UnityEngine.Vector3( thisTransform.position.x, new_y, thisTransform.position.z );
 	}
 	public virtual void Main(  )

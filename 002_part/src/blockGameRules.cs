@@ -264,13 +264,13 @@ public class blockGameRules : MonoBehaviour
 			soundPlayer.PlaySound(soundPlayer.tripleBeepSFX);
 		}
 		int i = 0;
-		// The loop's step clause plays "Flash" on every bomb, including ones skipped by continue,
-		// and it runs after the half-second wait for a bomb on its last tick.
-		for (int num = goBooms.Length; i < num; goBooms[i].GetComponentInChildren<BoneAnimation>().Play("Flash"), i++)
+		// The loop's step clause plays "Flash" on every bomb still there, including ones skipped by
+		// continue, and it runs after the half-second wait for a bomb on its last tick.
+		for (int num = goBooms.Length; i < num; (goBooms[i] != null ? goBooms[i].GetComponentInChildren<BoneAnimation>() : null)?.Play("Flash"), i++)
 		{
 			// A bomb on its last tick shows the zero face, waits half a second, then detonates.
-			// The null check before SendMessage covers a bomb destroyed during that wait.
-			if (((blockRules)goBooms[i].GetComponent(typeof(blockRules))).goBoomTimer == 1 && !((blockRules)goBooms[i].GetComponent(typeof(blockRules))).exploded && goBooms[i] != null)
+			// Bombs destroyed before their turn, or during that wait, are skipped.
+			if (goBooms[i] != null && ((blockRules)goBooms[i].GetComponent(typeof(blockRules))).goBoomTimer == 1 && !((blockRules)goBooms[i].GetComponent(typeof(blockRules))).exploded)
 			{
 				goBooms[i].GetComponentInChildren<BoneAnimation>().RestoreBoneTexture("TimerBone");
 				goBooms[i].GetComponentInChildren<BoneAnimation>().SwapTexture("blockGame2", "goBoomTimer0", "blockGame2", "goBoomTimer0");
@@ -282,7 +282,7 @@ public class blockGameRules : MonoBehaviour
 			}
 			else
 			{
-				if (((blockRules)goBooms[i].GetComponent(typeof(blockRules))).exploded)
+				if (goBooms[i] == null || ((blockRules)goBooms[i].GetComponent(typeof(blockRules))).exploded)
 					continue;
 				((blockRules)goBooms[i].GetComponent(typeof(blockRules))).goBoomTimer--;
 				int newInt = ((blockRules)goBooms[i].GetComponent(typeof(blockRules))).goBoomTimer;

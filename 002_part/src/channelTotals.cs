@@ -15,6 +15,9 @@ public class channelTotals : MonoBehaviour
 	
 	public bool reportedBrains;
 	public bool reportedPoints;
+	// The saved totals whose percentages Play Games already holds; only growth past them is sent.
+	public int sentBrains;
+	public int sentPoints;
 
 	/// <summary>
 	/// Runs before the level entries' Start calls, which depend on chanNum.
@@ -23,6 +26,8 @@ public class channelTotals : MonoBehaviour
 	{
 		// This assumes scene names like "chan01", giving chanNum "01".
 		chanNum = Application.loadedLevelName.Substring (4);
+		sentBrains = PlayerPrefs.GetInt (string.Empty + "chan" + chanNum + "totalBrains", 0);
+		sentPoints = PlayerPrefs.GetInt (string.Empty + "chan" + chanNum + "totalPoints", 0);
 	}
 
 	public virtual void Start ()
@@ -60,16 +65,17 @@ public class channelTotals : MonoBehaviour
 	
 	public virtual void countBrains ()
 	{
-		// Progress is sent as a percentage, for example 27 of 135 lives gives 20. Counts of 0 and
-		// 1 are never sent.
-		if (brains < neededBrains && brains > 1) {
+		// Progress is a percentage, for example 27 of 135 lives gives 20, and each call sends only
+		// what it gained since the last report. Counts of 0 and 1 are never sent.
+		if (brains < neededBrains && brains > 1 && brains * 100 / neededBrains > sentBrains * 100 / neededBrains) {
 			if (chanNum == "01") {
-				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN01_BRAINS", (brains * 100 / neededBrains));
+				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN01_BRAINS", (brains * 100 / neededBrains - sentBrains * 100 / neededBrains));
 			}
 
 			else if (chanNum == "02") {
-				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN02_BRAINS", (brains * 100 / neededBrains));
+				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN02_BRAINS", (brains * 100 / neededBrains - sentBrains * 100 / neededBrains));
 			}
+			sentBrains = brains;
 		}
 
 		else if (brains >= neededBrains && !reportedBrains) {
@@ -92,17 +98,19 @@ public class channelTotals : MonoBehaviour
 		GetComponent<GUIText> ().text = string.Empty + channelTotalPts;
 
 		// When pointsForAchievement is 0, this branch never runs. For any total of 0 or more the
-		// else-if is tried next and is skipped by its != 0 check, so nothing is sent.
-		if (channelTotalPts < pointsForAchievement) {
+		// else-if is tried next and is skipped by its != 0 check, so nothing is sent. Like the
+		// brains, only the percentage gained since the last report is sent.
+		if (channelTotalPts < pointsForAchievement && channelTotalPts * 100 / pointsForAchievement > sentPoints * 100 / pointsForAchievement) {
 			Debug.Log ("less than");
 			
 			if (chanNum == "01") {
-				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN01_POINTS", (channelTotalPts * 100 / pointsForAchievement));
+				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN01_POINTS", (channelTotalPts * 100 / pointsForAchievement - sentPoints * 100 / pointsForAchievement));
 			}
 			
 			else if (chanNum == "02") {
-				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN02_POINTS", (channelTotalPts * 100 / pointsForAchievement));
+				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN02_POINTS", (channelTotalPts * 100 / pointsForAchievement - sentPoints * 100 / pointsForAchievement));
 			}
+			sentPoints = channelTotalPts;
 		}
 		
 		else if (channelTotalPts >= pointsForAchievement && pointsForAchievement != 0 && !reportedPoints) {

@@ -104,7 +104,7 @@ public class zMannerisms : UnityEngine.MonoBehaviour
 	public virtual void blinkTwo(  )
 	{
 		int x = UnityEngine.Random.Range( 1, 8 );
-		if ( !popping && x == 6 ) ( (SmoothMoves.BoneAnimation)GetComponent( typeof( SmoothMoves.BoneAnimation ) ) ).CrossFade( "Blink" );
+		if ( !popping && x == 6 ) ( (SmoothMoves.BoneAnimation)GetComponent( typeof( SmoothMoves.BoneAnimation ) ) ).CrossFade( "BlinkTwo" );
 	}
 	public virtual void aniExplode(  )
 	{

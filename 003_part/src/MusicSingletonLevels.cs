@@ -28,13 +28,14 @@ public class MusicSingletonLevels : MonoBehaviour {
 		trackNum = Random.Range(1, 6);
 		playTracks();
 		// By this point a duplicate has already picked and started a random track, and that clip
-		// is handed to the surviving instance when it differs.
+		// and its track number are handed to the surviving instance when it differs.
 		if(instance != null && instance != this){//Check to see if instance is not null and not this instance
 			GetComponent<AudioSource>().Stop();
 			//I am replacing the old audio clip and volume with this one below
 			if(instance.GetComponent<AudioSource>().clip != GetComponent<AudioSource>().clip){
 				instance.GetComponent<AudioSource>().clip = GetComponent<AudioSource>().clip;
 				instance.GetComponent<AudioSource>().volume = GetComponent<AudioSource>().volume;
+				instance.trackNum = trackNum;
 				instance.GetComponent<AudioSource>().Play();
 			}
 			Destroy (gameObject);

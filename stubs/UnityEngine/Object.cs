@@ -97,10 +97,17 @@ namespace UnityEngine
 					if (c is MonoBehaviour b && b.awoken && b.enabled) Host.Call(c, "OnDisable");
 		}
 
+		// The engine refuses to look into a destroyed object.
+		void Alive()
+		{
+			if (destroyed) throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
+		}
+
 		public T GetComponent<T>() where T : class { return GetComponent(typeof(T)) as T; }
 
 		public Component GetComponent(Type type)
 		{
+			Alive();
 			foreach (Component c in components)
 				if (type.IsInstanceOfType(c)) return c;
 			return null;
@@ -110,6 +117,7 @@ namespace UnityEngine
 
 		public Component GetComponentInChildren(Type type)
 		{
+			Alive();
 			foreach (Component c in transform.Tree())
 				if (type.IsInstanceOfType(c)) return c;
 			return null;
