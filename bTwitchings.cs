@@ -1,7 +1,6 @@
 using System;
 using SmoothMoves;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class bTwitchings : MonoBehaviour{

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using SmoothMoves;
 using UnityEngine;
 
@@ -84,7 +83,7 @@ public class blockGameRules : MonoBehaviour
 		bool flag = true;
 		// Clamped before the display update, so the shown score always stays between 0 and 9999.
 		points = Mathf.Clamp(points, 0, 9999);
-		pointsText.GetComponent<GUIText>().text = RuntimeServices.op_Addition(string.Empty, points);
+		pointsText.GetComponent<GUIText>().text = string.Empty + points;
 		lives = Mathf.Clamp(lives, 0, 3);
 		// The clamps and score display keep running while a restart is pending; only the tally
 		// logic is skipped.
@@ -287,7 +286,7 @@ public class blockGameRules : MonoBehaviour
 				((blockRules)goBooms[i].GetComponent(typeof(blockRules))).goBoomTimer--;
 				int newInt = ((blockRules)goBooms[i].GetComponent(typeof(blockRules))).goBoomTimer;
 				goBooms[i].GetComponentInChildren<BoneAnimation>().RestoreBoneTexture("TimerBone");
-				goBooms[i].GetComponentInChildren<BoneAnimation>().SwapTexture("blockGame2", "goBoomTimer0", "blockGame2", RuntimeServices.op_Addition("goBoomTimer", newInt));
+				goBooms[i].GetComponentInChildren<BoneAnimation>().SwapTexture("blockGame2", "goBoomTimer0", "blockGame2", "goBoomTimer" + newInt);
 			}
 		}
 	}

@@ -28,7 +28,7 @@ public class iceBlockFreeze : UnityEngine.MonoBehaviour
         // The thaw starts once, after timeTilNormal seconds.
         if (!(this.timer <= this.timeTilNormal) && !this.thawing) {
             this.thawing = true;
-            this.StartCoroutine_Auto(this.thaw());
+            this.StartCoroutine(this.thaw());
         }
     }
     public virtual IEnumerator thaw()

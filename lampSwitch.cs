@@ -27,7 +27,7 @@ public class lampSwitch : UnityEngine.MonoBehaviour
         if (this.lightState) {
             this.lightOn();
         }
-        this.StartCoroutine_Auto(this.startAnimations());
+        this.StartCoroutine(this.startAnimations());
     }
     public virtual IEnumerator startAnimations()
     {

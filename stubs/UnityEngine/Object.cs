@@ -205,8 +205,6 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine); }
 
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
-
 		// A method that returns void runs at once; its Coroutine is already finished.
 		public Coroutine StartCoroutine(string methodName)
 		{
