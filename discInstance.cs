@@ -10,6 +10,6 @@ public class discInstance : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        ((SmoothMoves.Sprite)((SmoothMoves.Sprite)this.GetComponent(typeof(SmoothMoves.Sprite)))).DisconnectInstance();
+        ((SmoothMoves.Sprite)this.GetComponent(typeof(SmoothMoves.Sprite))).DisconnectInstance();
     }
 }

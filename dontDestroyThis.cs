@@ -8,16 +8,16 @@ public class dontDestroyThis : UnityEngine.MonoBehaviour
     public virtual void Awake()
     {
         // Marks the object to survive scene loads; duplicates are weeded out in Start.
-        UnityEngine.Object.DontDestroyOnLoad(((UnityEngine.Component)((UnityEngine.Component)this.transform)).gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(this.transform.gameObject);
     }
     public virtual void Start()
     {
         // Counts every object sharing this tag, so the tag must be unique to this kind of object.
-        this.instances = UnityEngine.GameObject.FindGameObjectsWithTag(((UnityEngine.Component)this).gameObject.tag);
+        this.instances = UnityEngine.GameObject.FindGameObjectsWithTag(this.gameObject.tag);
         // When more than one exists, this copy is destroyed, including the persisted one. This
         // relies on a reloaded scene's copy finding the older one.
-        if (((System.Array)this.instances).Length > 1) {
-            UnityEngine.Object.DestroyImmediate(((UnityEngine.Component)this).gameObject);
+        if (this.instances.Length > 1) {
+            UnityEngine.Object.DestroyImmediate(this.gameObject);
         }
     }
 }

@@ -11,6 +11,6 @@ public class explodeFlash : UnityEngine.MonoBehaviour
         UnityEngine.GameObject myObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(this.expFlash, this.expFlash.transform.position, UnityEngine.Quaternion.identity);
         UnityEngine.Object.Destroy(myObject, 0.3f);
         // This spawner outlives its 0.3 s flash and is removed after 1 s.
-        UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject, 1);
+        UnityEngine.Object.Destroy(this.gameObject, 1);
     }
 }

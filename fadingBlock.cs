@@ -23,7 +23,7 @@ public class fadingBlock : UnityEngine.MonoBehaviour
         }
         // Needs an object named "extendedRules" carrying a soundManager in the scene, or the
         // expiry sound call fails.
-        this.soundPlayer = (soundManager)((UnityEngine.GameObject)UnityEngine.GameObject.Find("extendedRules")).GetComponent(typeof(soundManager));
+        this.soundPlayer = (soundManager)UnityEngine.GameObject.Find("extendedRules").GetComponent(typeof(soundManager));
     }
     public virtual void Update()
     {
@@ -36,7 +36,7 @@ public class fadingBlock : UnityEngine.MonoBehaviour
             if (this.sfxEnabled) {
                 this.soundPlayer.PlaySound(this.soundPlayer.fadingBoop);
             }
-            UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
     }
     /// <summary>
@@ -45,7 +45,7 @@ public class fadingBlock : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void shutUp()
     {
-        this.GetComponent<UnityEngine.AudioSource>().volume = (float) 0;
+        this.GetComponent<UnityEngine.AudioSource>().volume = 0;
     }
     public virtual void resumeChittering()
     {

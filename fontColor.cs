@@ -7,6 +7,6 @@ public class fontColor : UnityEngine.MonoBehaviour
     }
     public virtual void Start()
     {
-        ((UnityEngine.GUIText)((UnityEngine.GUIText)this.GetComponent<UnityEngine.GUIText>())).material.color = this.bi;
+        this.GetComponent<UnityEngine.GUIText>().material.color = this.bi;
     }
 }

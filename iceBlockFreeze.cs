@@ -12,14 +12,14 @@ public class iceBlockFreeze : UnityEngine.MonoBehaviour
     {
         // Freezes the whole scene: gravity goes to zero and every 2D body in the scene becomes
         // kinematic, including this block's own.
-        UnityEngine.Physics2D.gravity = new UnityEngine.Vector2((float) 0, (float) 0);
+        UnityEngine.Physics2D.gravity = UnityEngine.Vector2.zero;
         UnityEngine.Rigidbody2D[] RB2D = (UnityEngine.Rigidbody2D[])UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.Rigidbody2D));
         UnityEngine.Rigidbody2D i;
         int index = 0;
         UnityEngine.Rigidbody2D[] bodies = RB2D;
-        for (int count = ((System.Array)bodies).Length; index < count; index++) {
+        for (int count = bodies.Length; index < count; index++) {
             i = bodies[index];
-            ((UnityEngine.Rigidbody2D)((UnityEngine.Component)i).GetComponent<UnityEngine.Rigidbody2D>()).isKinematic = true;
+            i.GetComponent<UnityEngine.Rigidbody2D>().isKinematic = true;
         }
     }
     public virtual void Update()
@@ -37,8 +37,8 @@ public class iceBlockFreeze : UnityEngine.MonoBehaviour
         // next frame with all bodies already reverted.
         yield return this.StartCoroutine("returnKinematics");
         // Gravity is set to a fixed (0, -3), not restored to whatever it was before the freeze.
-        UnityEngine.Physics2D.gravity = new UnityEngine.Vector2((float) 0, -3f);
-        UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+        UnityEngine.Physics2D.gravity = new UnityEngine.Vector2(0, -3f);
+        UnityEngine.Object.Destroy(this.gameObject);
     }
     public virtual void returnKinematics()
     {
@@ -46,12 +46,12 @@ public class iceBlockFreeze : UnityEngine.MonoBehaviour
         UnityEngine.Rigidbody2D i;
         int index = 0;
         UnityEngine.Rigidbody2D[] bodies = RB2D;
-        for (int count = ((System.Array)bodies).Length; index < count; index++) {
+        for (int count = bodies.Length; index < count; index++) {
             i = bodies[index];
             // Bodies tagged "static" stay kinematic; every other body is unfrozen, even one that
             // was kinematic before the freeze.
-            if (((UnityEngine.Component)i).tag != "static") {
-                ((UnityEngine.Rigidbody2D)((UnityEngine.Component)i).GetComponent<UnityEngine.Rigidbody2D>()).isKinematic = false;
+            if (i.tag != "static") {
+                i.GetComponent<UnityEngine.Rigidbody2D>().isKinematic = false;
             }
         }
     }

@@ -20,10 +20,10 @@ public class iceBlockMelt : UnityEngine.MonoBehaviour
         if (this.melting) {
             // Shrinks all three axes at 0.5 units per second. From a scale of 1 the x axis reaches
             // 0.1 after about 1.8 s, so the block is gone about 3.8 s after spawn.
-            this.transform.localScale = ((UnityEngine.Vector3)this.transform.localScale) - ((UnityEngine.Vector3)(((UnityEngine.Vector3)UnityEngine.Vector3.one) * this.speed * UnityEngine.Time.deltaTime));
+            this.transform.localScale = this.transform.localScale - UnityEngine.Vector3.one * this.speed * UnityEngine.Time.deltaTime;
             // Only x is tested, so this assumes a uniform starting scale.
-            if (!(((UnityEngine.Vector3)this.transform.localScale).x > 0.1f)) {
-                UnityEngine.Object.Destroy(((UnityEngine.Component)this).gameObject);
+            if (!(this.transform.localScale.x > 0.1f)) {
+                UnityEngine.Object.Destroy(this.gameObject);
             }
         }
     }

@@ -34,12 +34,12 @@ public class lampSwitch : UnityEngine.MonoBehaviour
         // The jar drops in at 2 s, the dust and thunk follow at 3 s, and only then is the lamp's
         // collider enabled, so it cannot be pulled earlier.
         yield return new UnityEngine.WaitForSeconds(2);
-        ((SmoothMoves.BoneAnimation)this.shelvesAni).Play("DropIn");
-        ((SmoothMoves.BoneAnimation)this.shelvesAni).HideBone("Jar", false);
+        this.shelvesAni.Play("DropIn");
+        this.shelvesAni.HideBone("Jar", false);
         yield return new UnityEngine.WaitForSeconds(1);
-        ((UnityEngine.ParticleSystem)this.jarDust).Play();
-        ((UnityEngine.AudioSource)this.jarThunk).Play();
-        ((UnityEngine.Collider2D)((UnityEngine.Collider2D)this.GetComponent<UnityEngine.Collider2D>())).enabled = true;
+        this.jarDust.Play();
+        this.jarThunk.Play();
+        this.GetComponent<UnityEngine.Collider2D>().enabled = true;
         yield return new UnityEngine.WaitForSeconds(1);
         // The tutorial appears at 4 s, and only for players who have never swiped.
         if (!UnityEngine.PlayerPrefs.HasKey("swiped")) {
@@ -55,7 +55,7 @@ public class lampSwitch : UnityEngine.MonoBehaviour
                 this.lightOn();
             }
         }
-        ((UnityEngine.AudioSource)this.lampPull).Play();
+        this.lampPull.Play();
         // Pulls are counted across sessions in PlayerPrefs.
         int pulls = UnityEngine.PlayerPrefs.GetInt("lampPulls", 0);
         UnityEngine.PlayerPrefs.SetInt("lampPulls", pulls + 1);
@@ -70,62 +70,62 @@ public class lampSwitch : UnityEngine.MonoBehaviour
     {
         // Needs the titleScreenTotals component on the main camera. The jar shows full once the
         // best score reaches the amount needed to fill it.
-        int highScoreJ = ((titleScreenTotals)((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals)))).mostBrainsEver;
-        int jarFullAmm = ((titleScreenTotals)((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals)))).brainsForJar;
+        int highScoreJ = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).mostBrainsEver;
+        int jarFullAmm = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).brainsForJar;
         if (highScoreJ >= jarFullAmm) {
-            ((SmoothMoves.BoneAnimation)this.shelvesAni).RestoreBoneTexture("Jar");
-            ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.shelvesAni.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "brainJarEmptyLit", "titleScreen", "brainJarFullLit");
+            this.shelvesAni.RestoreBoneTexture("Jar");
+            ((SmoothMoves.BoneAnimation)this.shelvesAni.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "brainJarEmptyLit", "titleScreen", "brainJarFullLit");
         } else {
-            ((SmoothMoves.BoneAnimation)this.shelvesAni).RestoreBoneTexture("Jar");
+            this.shelvesAni.RestoreBoneTexture("Jar");
         }
-        ((UnityEngine.Renderer)((UnityEngine.ParticleSystem)this.dustParticles.GetComponent(typeof(UnityEngine.ParticleSystem))).GetComponent<UnityEngine.Renderer>()).enabled = true;
+        ((UnityEngine.ParticleSystem)this.dustParticles.GetComponent(typeof(UnityEngine.ParticleSystem))).GetComponent<UnityEngine.Renderer>().enabled = true;
         // The lit state is built from the glow, light and lit title sprite plus lit TV frames.
         // lightOff must reverse each of these or the two states mix.
         this.yellowLumi.SetActive(true);
         this.lampLight.SetActive(true);
-        ((UnityEngine.SpriteRenderer)((UnityEngine.SpriteRenderer)this.titleScreen.GetComponent(typeof(UnityEngine.SpriteRenderer)))).sprite = this.titleIMGlit;
-        ((SmoothMoves.BoneAnimation)this.shelvesAni).RestoreBoneTexture("Shelves");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "TVstatic1", "titleScreen", "TVstatic1Lit");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "TVstatic2", "titleScreen", "TVstatic2Lit");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "TVstatic3", "titleScreen", "TVstatic3Lit");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "TVchanChange1", "titleScreen", "TVchanChange1Lit");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "TVchanChange2", "titleScreen", "TVchanChange2Lit");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "TVchanChange3", "titleScreen", "TVchanChange3Lit");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "TVcolorTest", "titleScreen", "TVcolorTestLit");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "TVonScreen", "titleScreen", "TVonScreenLit");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "TVaniStripes1", "titleScreen", "TVaniStripes1lit");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "TVaniStripes2", "titleScreen", "TVaniStripes2lit");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "TVaniStripes3", "titleScreen", "TVaniStripes3lit");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SetBoneColor("Zombie1", UnityEngine.Color.yellow, 0.3f);
+        ((UnityEngine.SpriteRenderer)this.titleScreen.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.titleIMGlit;
+        this.shelvesAni.RestoreBoneTexture("Shelves");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "TVstatic1", "titleScreen", "TVstatic1Lit");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "TVstatic2", "titleScreen", "TVstatic2Lit");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "TVstatic3", "titleScreen", "TVstatic3Lit");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "TVchanChange1", "titleScreen", "TVchanChange1Lit");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "TVchanChange2", "titleScreen", "TVchanChange2Lit");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "TVchanChange3", "titleScreen", "TVchanChange3Lit");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "TVcolorTest", "titleScreen", "TVcolorTestLit");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "TVonScreen", "titleScreen", "TVonScreenLit");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "TVaniStripes1", "titleScreen", "TVaniStripes1lit");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "TVaniStripes2", "titleScreen", "TVaniStripes2lit");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "TVaniStripes3", "titleScreen", "TVaniStripes3lit");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SetBoneColor("Zombie1", UnityEngine.Color.yellow, 0.3f);
         // Set last, so OnMouseDown's next press toggles to the opposite state.
         this.lightState = true;
     }
     public virtual void lightOff()
     {
-        int highScoreJ = ((titleScreenTotals)((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals)))).mostBrainsEver;
-        int jarFullAmm = ((titleScreenTotals)((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals)))).brainsForJar;
+        int highScoreJ = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).mostBrainsEver;
+        int jarFullAmm = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).brainsForJar;
         // lightOn's swap is undone with RestoreBoneTexture before the unlit jar frame is swapped
         // in.
         if (highScoreJ >= jarFullAmm) {
-            ((SmoothMoves.BoneAnimation)this.shelvesAni).RestoreBoneTexture("Jar");
-            ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.shelvesAni.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "brainJarEmptyLit", "titleScreen", "brainJarFull");
+            this.shelvesAni.RestoreBoneTexture("Jar");
+            ((SmoothMoves.BoneAnimation)this.shelvesAni.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "brainJarEmptyLit", "titleScreen", "brainJarFull");
         } else {
-            ((SmoothMoves.BoneAnimation)this.shelvesAni).RestoreBoneTexture("Jar");
-            ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.shelvesAni.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SwapTexture("titleScreen", "brainJarEmptyLit", "titleScreen", "brainJarEmpty");
+            this.shelvesAni.RestoreBoneTexture("Jar");
+            ((SmoothMoves.BoneAnimation)this.shelvesAni.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "brainJarEmptyLit", "titleScreen", "brainJarEmpty");
         }
-        ((UnityEngine.Renderer)((UnityEngine.ParticleSystem)this.dustParticles.GetComponent(typeof(UnityEngine.ParticleSystem))).GetComponent<UnityEngine.Renderer>()).enabled = false;
+        ((UnityEngine.ParticleSystem)this.dustParticles.GetComponent(typeof(UnityEngine.ParticleSystem))).GetComponent<UnityEngine.Renderer>().enabled = false;
         // TV bones are restored here rather than swapped back frame by frame. The zombie's tint
         // goes back to white at full weight.
         this.yellowLumi.SetActive(false);
         this.lampLight.SetActive(false);
-        ((UnityEngine.SpriteRenderer)((UnityEngine.SpriteRenderer)this.titleScreen.GetComponent(typeof(UnityEngine.SpriteRenderer)))).sprite = this.titleIMG;
-        ((SmoothMoves.BoneAnimation)this.shelvesAni).SwapTexture("titleScreen", "shelvesLit", "titleScreen", "shelves");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).RestoreBoneTexture("ColoredBands");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).RestoreBoneTexture("TVStatic");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).RestoreBoneTexture("TVLight");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).RestoreBoneTexture("TVChannelChange");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).RestoreBoneTexture("ColorBG");
-        ((SmoothMoves.BoneAnimation)((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation)))).SetBoneColor("Zombie1", UnityEngine.Color.white, 1);
+        ((UnityEngine.SpriteRenderer)this.titleScreen.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.titleIMG;
+        this.shelvesAni.SwapTexture("titleScreen", "shelvesLit", "titleScreen", "shelves");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).RestoreBoneTexture("ColoredBands");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).RestoreBoneTexture("TVStatic");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).RestoreBoneTexture("TVLight");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).RestoreBoneTexture("TVChannelChange");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).RestoreBoneTexture("ColorBG");
+        ((SmoothMoves.BoneAnimation)this.tvScreen.GetComponent(typeof(SmoothMoves.BoneAnimation))).SetBoneColor("Zombie1", UnityEngine.Color.white, 1);
         // Set last so the next press turns the light back on.
         this.lightState = false;
     }

@@ -30,48 +30,48 @@ public class levelBGandSound : UnityEngine.MonoBehaviour
     {
         // Looked up by name in Awake so Start can recolour it; the scene needs an object named
         // "platGraphic".
-        this.platformIMG = (UnityEngine.GameObject)UnityEngine.GameObject.Find("platGraphic");
+        this.platformIMG = UnityEngine.GameObject.Find("platGraphic");
     }
     public virtual void Start()
     {
         // Assumes the scene name has at least 11 characters, or Substring throws. Only the 11th
         // character, the variation digit, is used afterwards.
-        string bgVarCut = ((string)UnityEngine.Application.loadedLevelName).Substring(9, 1);
-        string bgVar = ((string)UnityEngine.Application.loadedLevelName).Substring(10, 1);
+        string bgVarCut = UnityEngine.Application.loadedLevelName.Substring(9, 1);
+        string bgVar = UnityEngine.Application.loadedLevelName.Substring(10, 1);
         // Digit pairs 1/9, 2/8, 3/7, 4/6 and 5/0 share a colour set and one of musicTrack1 to
         // musicTrack5. The clip is only assigned, not played. A non-digit leaves the colours
         // untouched.
         if (bgVar == "1" || bgVar == "9") {
-            ((UnityEngine.AudioSource)((UnityEngine.AudioSource)((UnityEngine.Camera)UnityEngine.Camera.main).GetComponent(typeof(UnityEngine.AudioSource)))).GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack1;
+            UnityEngine.Camera.main.GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack1;
             this.GetComponent<UnityEngine.Renderer>().material.color = this.bgColor01;
-            ((UnityEngine.Renderer)((UnityEngine.GameObject)this.platformIMG).GetComponent<UnityEngine.Renderer>()).material.color = this.platformColor01;
+            this.platformIMG.GetComponent<UnityEngine.Renderer>().material.color = this.platformColor01;
         } else {
             if (bgVar == "2" || bgVar == "8") {
-                ((UnityEngine.AudioSource)((UnityEngine.AudioSource)((UnityEngine.Camera)UnityEngine.Camera.main).GetComponent(typeof(UnityEngine.AudioSource)))).GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack2;
+                UnityEngine.Camera.main.GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack2;
                 this.GetComponent<UnityEngine.Renderer>().material.color = this.bgColor02;
-                ((UnityEngine.Renderer)((UnityEngine.GameObject)this.platformIMG).GetComponent<UnityEngine.Renderer>()).material.color = this.platformColor02;
+                this.platformIMG.GetComponent<UnityEngine.Renderer>().material.color = this.platformColor02;
             } else {
                 if (bgVar == "3" || bgVar == "7") {
-                    ((UnityEngine.AudioSource)((UnityEngine.AudioSource)((UnityEngine.Camera)UnityEngine.Camera.main).GetComponent(typeof(UnityEngine.AudioSource)))).GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack3;
+                    UnityEngine.Camera.main.GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack3;
                     this.GetComponent<UnityEngine.Renderer>().material.color = this.bgColor03;
-                    ((UnityEngine.Renderer)((UnityEngine.GameObject)this.platformIMG).GetComponent<UnityEngine.Renderer>()).material.color = this.platformColor03;
+                    this.platformIMG.GetComponent<UnityEngine.Renderer>().material.color = this.platformColor03;
                 } else {
                     if (bgVar == "4" || bgVar == "6") {
-                        ((UnityEngine.AudioSource)((UnityEngine.AudioSource)((UnityEngine.Camera)UnityEngine.Camera.main).GetComponent(typeof(UnityEngine.AudioSource)))).GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack4;
+                        UnityEngine.Camera.main.GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack4;
                         this.GetComponent<UnityEngine.Renderer>().material.color = this.bgColor04;
-                        ((UnityEngine.Renderer)((UnityEngine.GameObject)this.platformIMG).GetComponent<UnityEngine.Renderer>()).material.color = this.platformColor04;
+                        this.platformIMG.GetComponent<UnityEngine.Renderer>().material.color = this.platformColor04;
                     } else {
                         if (bgVar == "5" || bgVar == "0") {
-                            ((UnityEngine.AudioSource)((UnityEngine.AudioSource)((UnityEngine.Camera)UnityEngine.Camera.main).GetComponent(typeof(UnityEngine.AudioSource)))).GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack5;
+                            UnityEngine.Camera.main.GetComponent<UnityEngine.AudioSource>().clip = this.musicTrack5;
                             this.GetComponent<UnityEngine.Renderer>().material.color = this.bgColor05;
-                            ((UnityEngine.Renderer)((UnityEngine.GameObject)this.platformIMG).GetComponent<UnityEngine.Renderer>()).material.color = this.platformColor05;
+                            this.platformIMG.GetComponent<UnityEngine.Renderer>().material.color = this.platformColor05;
                         }
                     }
                 }
             }
         }
         //SWITCH background based on level number paired with internal variation
-        string sceneNum = ((string)UnityEngine.Application.loadedLevel.ToString()).Substring(0, 1);
+        string sceneNum = UnityEngine.Application.loadedLevel.ToString().Substring(0, 1);
         int levelByte = int.Parse(sceneNum);
         // The variation character must be a digit, or int.Parse throws.
         int currByte = int.Parse(bgVar);

@@ -49,9 +49,9 @@ public class tallyMenu : MonoBehaviour {
 			// With sound off, the result and high-score audio sources are muted rather than
 			// disabled.
 			if(!audioSetting){
-				((AudioSource)levelCleared.GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().volume = 0;
-				((AudioSource)levelFailed.GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().volume = 0;
-				((AudioSource)transform.FindChild("newHighScoreSplat").gameObject.GetComponent(typeof(AudioSource))).GetComponent<AudioSource>().volume  = 0; 
+				levelCleared.GetComponent<AudioSource>().volume = 0;
+				levelFailed.GetComponent<AudioSource>().volume = 0;
+				transform.FindChild("newHighScoreSplat").gameObject.GetComponent<AudioSource>().volume  = 0; 
 			}
 		
 		// The high score is read before any update so the comparison and the label both use the
