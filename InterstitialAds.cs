@@ -23,11 +23,9 @@ public class InterstitialAds : MonoBehaviour{
 		}
 	}
 	public virtual void  displayInterstitial (){
-		var b = true;
-		var reopenBox = AdMobAndroid.isInterstitialReady();
-		var DidWeGetINterstudadNot = reopenBox == b;
+		bool interstitialReady = AdMobAndroid.isInterstitialReady();
 
-			if(DidWeGetINterstudadNot)
+			if(interstitialReady)
 			{
 				Prime31.AdMobAndroid.displayInterstitial();
 				timer = 0;
@@ -39,7 +37,7 @@ public class InterstitialAds : MonoBehaviour{
 					banner.GetComponent<Collider2D>().enabled = false;
 				}
 
-			} else if (reopenBox != b) {
+			} else if (!interstitialReady) {
 				// If no ad is ready after three intervals (900 seconds), the flag is cleared so
 				// addTime requests again.
 				if(timer > showEvery*3) {

@@ -44,18 +44,15 @@ public class blockGameRules : MonoBehaviour
 	{
 		extraRules = GameObject.Find("extendedRules");
 		UnityEngine.Object.Instantiate(bgPrefab, bgPrefab.localPosition, Quaternion.identity);
-		string @string = PlayerPrefs.GetString("soundSetting", "On");
-		if (@string == "Off")
+		if (PlayerPrefs.GetString("soundSetting", "On") == "Off")
 		{
 			audioEnabled = false;
 		}
-		string string2 = PlayerPrefs.GetString("musicSetting", "On");
-		if (string2 == "Off")
+		if (PlayerPrefs.GetString("musicSetting", "On") == "Off")
 		{
 			disableMusic();
 		}
-		string string3 = PlayerPrefs.GetString("vibrationSetting", "On");
-		if (string3 == "Off")
+		if (PlayerPrefs.GetString("vibrationSetting", "On") == "Off")
 		{
 			vibrateEnabled = false;
 		}
@@ -80,7 +77,6 @@ public class blockGameRules : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Clamped before the display update, so the shown score always stays between 0 and 9999.
 		points = Mathf.Clamp(points, 0, 9999);
 		pointsText.GetComponent<GUIText>().text = string.Empty + points;
@@ -88,7 +84,7 @@ public class blockGameRules : MonoBehaviour
 		// The clamps and score display keep running while a restart is pending; only the tally
 		// logic is skipped.
 		if (restartingLevel) return;
-		if (!tallyMenu.activeSelf && gameover == flag && lives != 0)
+		if (!tallyMenu.activeSelf && gameover && lives != 0)
 		{
 			timer += Time.deltaTime;
 			maxTimer += Time.deltaTime;
@@ -99,7 +95,7 @@ public class blockGameRules : MonoBehaviour
 				tallyMenu.SetActive(true);
 			}
 		}
-		else if (gameover == flag && lives == 0)
+		else if (gameover && lives == 0)
 		{
 			tallyMenu.SetActive(true);
 		}
@@ -178,7 +174,6 @@ public class blockGameRules : MonoBehaviour
 
 	public virtual void goodBlockDown(int bPoints)
 	{
-		bool flag = true;
 		// Hits worth 40 or more get the big sound.
 		if (audioEnabled && bPoints >= 40)
 		{
@@ -192,15 +187,15 @@ public class blockGameRules : MonoBehaviour
 		// Can go below zero here; Update clamps it back to 0–3.
 		lives--;
 		// Hides the highest remaining life icon first: life3, then life2, then life1.
-		if (life3.activeSelf == flag)
+		if (life3.activeSelf)
 		{
 			life3.SetActive(false);
 		}
-		else if (life2.activeSelf == flag)
+		else if (life2.activeSelf)
 		{
 			life2.SetActive(false);
 		}
-		else if (life1.activeSelf == flag)
+		else if (life1.activeSelf)
 		{
 			life1.SetActive(false);
 		}
@@ -255,8 +250,7 @@ public class blockGameRules : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator checkBooms()
 	{
-		GameObject[] goBooms = null;
-		goBooms = GameObject.FindGameObjectsWithTag("goBoom");
+		GameObject[] goBooms = GameObject.FindGameObjectsWithTag("goBoom");
 		if (goBooms.Length > 0 && audioEnabled)
 		{
 			soundManager soundPlayer = (soundManager)extraRules.GetComponent(typeof(soundManager));
@@ -265,7 +259,7 @@ public class blockGameRules : MonoBehaviour
 		int i = 0;
 		// The loop's step clause plays "Flash" on every bomb still there, including ones skipped by
 		// continue, and it runs after the half-second wait for a bomb on its last tick.
-		for (int num = goBooms.Length; i < num; (goBooms[i] != null ? goBooms[i].GetComponentInChildren<BoneAnimation>() : null)?.Play("Flash"), i++)
+		for (int count = goBooms.Length; i < count; (goBooms[i] != null ? goBooms[i].GetComponentInChildren<BoneAnimation>() : null)?.Play("Flash"), i++)
 		{
 			// A bomb on its last tick shows the zero face, waits half a second, then detonates.
 			// Bombs destroyed before their turn, or during that wait, are skipped.
@@ -284,9 +278,9 @@ public class blockGameRules : MonoBehaviour
 				if (goBooms[i] == null || ((blockRules)goBooms[i].GetComponent(typeof(blockRules))).exploded)
 					continue;
 				((blockRules)goBooms[i].GetComponent(typeof(blockRules))).goBoomTimer--;
-				int newInt = ((blockRules)goBooms[i].GetComponent(typeof(blockRules))).goBoomTimer;
+				int ticksLeft = ((blockRules)goBooms[i].GetComponent(typeof(blockRules))).goBoomTimer;
 				goBooms[i].GetComponentInChildren<BoneAnimation>().RestoreBoneTexture("TimerBone");
-				goBooms[i].GetComponentInChildren<BoneAnimation>().SwapTexture("blockGame2", "goBoomTimer0", "blockGame2", "goBoomTimer" + newInt);
+				goBooms[i].GetComponentInChildren<BoneAnimation>().SwapTexture("blockGame2", "goBoomTimer0", "blockGame2", "goBoomTimer" + ticksLeft);
 			}
 		}
 	}

@@ -75,9 +75,8 @@ using SmoothMoves;
             if (gameObject.tag == "goodBlock"){
                 // Pulls the block toward the camera so the burst draws in front of the other
                 // blocks.
-                var z = -0.1f;
                 var newPosition = transform.position;
-                newPosition.z = z;
+                newPosition.z = -0.1f;
                 transform.position = newPosition;
                 // Kinematic so physics cannot move the block during the 0.25 s burst animation.
                 GetComponent<Rigidbody2D>().isKinematic = true;
@@ -100,9 +99,8 @@ using SmoothMoves;
                 rules.SendMessage("checkBooms");
                 Destroy(gameObject);
             }else if (gameObject.tag == "badBlock"){
-                var z = -0.1f;
                 var newPosition = transform.position;
-                newPosition.z = z;
+                newPosition.z = -0.1f;
                 transform.position = newPosition;
                 GetComponent<Rigidbody2D>().isKinematic = true;
                 BroadcastMessage("aniExplode");
@@ -200,7 +198,6 @@ using SmoothMoves;
         }
 
         public virtual   void  OnCollisionEnter2D ( Collision2D collider  ){
-            var active = true;
             if (collider.gameObject.name == "destroyWall" && gameObject.tag == "goodBlock"){
                 Instantiate(splatter, new Vector3(transform.position.x, transform.position.y, 1 + Time.time *(-0.0001f)),transform.rotation);
                 rules.SendMessage("goodBlockDown", pointWorth);
@@ -218,7 +215,7 @@ using SmoothMoves;
             }else if (collider.gameObject.name == "destroyWall" && gameObject.tag == "goBoom"){
                 if(!exploded)
                     StartCoroutine(detonate());
-            }else if (exploding == active && collider.gameObject.tag == "goodBlock" && gameObject.tag == "goBoom" || exploding == active && collider.gameObject.tag == "badBlock" && gameObject.tag == "goBoom"){
+            }else if (exploding && collider.gameObject.tag == "goodBlock" && gameObject.tag == "goBoom" || exploding && collider.gameObject.tag == "badBlock" && gameObject.tag == "goBoom"){
                 collider.gameObject.SendMessage("blowUp");
             }else if (collider.gameObject.name == "rocketWall"){
                 Destroy(gameObject);

@@ -127,9 +127,7 @@ public class blocksLevelSelect : MonoBehaviour
 
 	public virtual void restoreOthers ()
 	{
-		GameObject[] levels = null;
-
-		levels = GameObject.FindGameObjectsWithTag ("channelWindow");
+		GameObject[] levels = GameObject.FindGameObjectsWithTag ("channelWindow");
 
 		for (int i = 0; i < levels.Length; i++)
 			levels [i].SendMessage ("restore");

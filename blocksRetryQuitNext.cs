@@ -14,12 +14,10 @@ public class blocksRetryQuitNext : MonoBehaviour
 	{
 		audioSetting = PlayerPrefs.GetString ("soundSetting", "On");
 
-		string thisLevelName = Application.loadedLevelName;
 		// This assumes scene names like "chan01lvl05", where the characters from index 9 on are
 		// the level number. "05" gives "chan01lvl06".
-		thisLevelName = thisLevelName.Substring (9);
-		int i = int.Parse (thisLevelName);
-		string newLvl = (i + 1).ToString ("D2");
+		int levelNumber = int.Parse (Application.loadedLevelName.Substring (9));
+		string newLvl = (levelNumber + 1).ToString ("D2");
 		nextLevel = Application.loadedLevelName.Substring (0, 9) + newLvl;
 
 		// Only the next button unlocks the following level, by creating its key with zero lives.

@@ -14,17 +14,16 @@ public class deviceDetectCAM : UnityEngine.MonoBehaviour
     }
     public virtual void OnEnable()
     {
-        bool doThis = true;
         // Aspect here is width over height, so a portrait screen is below 1. At 0.57 or narrower
         // the tall-phone values win; the iPad branch is only reached when this flag is off or the
         // screen is wider.
-        if (this.updateIP5 == doThis && !(UnityEngine.Camera.main.aspect > 0.57f)) {
+        if (this.updateIP5 && !(UnityEngine.Camera.main.aspect > 0.57f)) {
             this.transform.position = this.iP5position;
             this.GetComponent<UnityEngine.Camera>().orthographicSize = this.iP5camOrthoSize;
         } else {
             // Aspect above 0.7 takes the iPad values, e.g. 768/1024 = 0.75. Anything between 0.57
             // and 0.7 keeps the scene's camera as placed.
-            if (this.updateIPAD == doThis && !(UnityEngine.Camera.main.aspect <= 0.7f)) {
+            if (this.updateIPAD && !(UnityEngine.Camera.main.aspect <= 0.7f)) {
                 this.transform.position = this.iPadPos;
                 this.GetComponent<UnityEngine.Camera>().orthographicSize = this.iPADcamOrthoSize;
             } else {

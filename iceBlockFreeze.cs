@@ -13,13 +13,9 @@ public class iceBlockFreeze : UnityEngine.MonoBehaviour
         // Freezes the whole scene: gravity goes to zero and every 2D body in the scene becomes
         // kinematic, including this block's own.
         UnityEngine.Physics2D.gravity = UnityEngine.Vector2.zero;
-        UnityEngine.Rigidbody2D[] RB2D = (UnityEngine.Rigidbody2D[])UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.Rigidbody2D));
-        UnityEngine.Rigidbody2D i;
-        int index = 0;
-        UnityEngine.Rigidbody2D[] bodies = RB2D;
-        for (int count = bodies.Length; index < count; index++) {
-            i = bodies[index];
-            i.GetComponent<UnityEngine.Rigidbody2D>().isKinematic = true;
+        UnityEngine.Rigidbody2D[] bodies = (UnityEngine.Rigidbody2D[])UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.Rigidbody2D));
+        foreach (UnityEngine.Rigidbody2D body in bodies) {
+            body.GetComponent<UnityEngine.Rigidbody2D>().isKinematic = true;
         }
     }
     public virtual void Update()
@@ -42,16 +38,12 @@ public class iceBlockFreeze : UnityEngine.MonoBehaviour
     }
     public virtual void returnKinematics()
     {
-        UnityEngine.Rigidbody2D[] RB2D = (UnityEngine.Rigidbody2D[])UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.Rigidbody2D));
-        UnityEngine.Rigidbody2D i;
-        int index = 0;
-        UnityEngine.Rigidbody2D[] bodies = RB2D;
-        for (int count = bodies.Length; index < count; index++) {
-            i = bodies[index];
+        UnityEngine.Rigidbody2D[] bodies = (UnityEngine.Rigidbody2D[])UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.Rigidbody2D));
+        foreach (UnityEngine.Rigidbody2D body in bodies) {
             // Bodies tagged "static" stay kinematic; every other body is unfrozen, even one that
             // was kinematic before the freeze.
-            if (i.tag != "static") {
-                i.GetComponent<UnityEngine.Rigidbody2D>().isKinematic = false;
+            if (body.tag != "static") {
+                body.GetComponent<UnityEngine.Rigidbody2D>().isKinematic = false;
             }
         }
     }

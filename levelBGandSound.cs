@@ -34,9 +34,8 @@ public class levelBGandSound : UnityEngine.MonoBehaviour
     }
     public virtual void Start()
     {
-        // Assumes the scene name has at least 11 characters, or Substring throws. Only the 11th
-        // character, the variation digit, is used afterwards.
-        string bgVarCut = UnityEngine.Application.loadedLevelName.Substring(9, 1);
+        // Assumes the scene name has at least 11 characters, or Substring throws. The 11th
+        // character is the variation digit.
         string bgVar = UnityEngine.Application.loadedLevelName.Substring(10, 1);
         // Digit pairs 1/9, 2/8, 3/7, 4/6 and 5/0 share a colour set and one of musicTrack1 to
         // musicTrack5. The clip is only assigned, not played. A non-digit leaves the colours
@@ -72,28 +71,28 @@ public class levelBGandSound : UnityEngine.MonoBehaviour
         }
         //SWITCH background based on level number paired with internal variation
         string sceneNum = UnityEngine.Application.loadedLevel.ToString().Substring(0, 1);
-        int levelByte = int.Parse(sceneNum);
+        int sceneDigit = int.Parse(sceneNum);
         // The variation character must be a digit, or int.Parse throws.
-        int currByte = int.Parse(bgVar);
+        int variationDigit = int.Parse(bgVar);
         // The sum of the scene digit and the variation digit picks the background. For example 1 +
         // 0 = 1 gives bgIMG01, and 9 + 9 = 18 also gives bgIMG01. The pattern mirrors across 6/7
         // and 12/13. A sum of 0 matches nothing, so the sprite stays as placed.
-        if (levelByte + currByte == 1 || levelByte + currByte == 12 || levelByte + currByte == 18) {
+        if (sceneDigit + variationDigit == 1 || sceneDigit + variationDigit == 12 || sceneDigit + variationDigit == 18) {
             ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG01;
         } else {
-            if (levelByte + currByte == 2 || levelByte + currByte == 11 || levelByte + currByte == 17) {
+            if (sceneDigit + variationDigit == 2 || sceneDigit + variationDigit == 11 || sceneDigit + variationDigit == 17) {
                 ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG02;
             } else {
-                if (levelByte + currByte == 3 || levelByte + currByte == 10 || levelByte + currByte == 16) {
+                if (sceneDigit + variationDigit == 3 || sceneDigit + variationDigit == 10 || sceneDigit + variationDigit == 16) {
                     ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG03;
                 } else {
-                    if (levelByte + currByte == 4 || levelByte + currByte == 9 || levelByte + currByte == 15) {
+                    if (sceneDigit + variationDigit == 4 || sceneDigit + variationDigit == 9 || sceneDigit + variationDigit == 15) {
                         ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG04;
                     } else {
-                        if (levelByte + currByte == 5 || levelByte + currByte == 8 || levelByte + currByte == 14) {
+                        if (sceneDigit + variationDigit == 5 || sceneDigit + variationDigit == 8 || sceneDigit + variationDigit == 14) {
                             ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG05;
                         } else {
-                            if (levelByte + currByte == 6 || levelByte + currByte == 7 || levelByte + currByte == 13) {
+                            if (sceneDigit + variationDigit == 6 || sceneDigit + variationDigit == 7 || sceneDigit + variationDigit == 13) {
                                 ((UnityEngine.SpriteRenderer)this.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = this.bgIMG06;
                             }
                         }

@@ -103,7 +103,7 @@ public class loadLevel : MonoBehaviour {
 		}
 		
 		// Reset after every release so a stale start position from an earlier touch is not reused.
-		touchedPosition = new Vector2(0,0);
+		touchedPosition = Vector2.zero;
 		
 		// channel 01
 		if(channel == 1){

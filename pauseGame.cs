@@ -15,18 +15,17 @@ public class pauseGame : MonoBehaviour {
 	/// The tap sound plays on every press, even when neither the pause nor the resume branch runs.
 	/// </summary>
 	public virtual void  OnMouseDown (){
-		bool yoLR = true;
 		string musicStatus = PlayerPrefs.GetString("musicSetting", "On");
 		string soundStatus = PlayerPrefs.GetString("soundSetting", "On");
 		if (soundStatus == "On"){gameObject.GetComponent<AudioSource>().PlayOneShot(menuTap, 0.6f);
 		}
 		
 		//If game is not already paused and tally menu is not open
-		if (open == false && transform.parent.FindChild("tallyMenu").gameObject.activeSelf != yoLR){
+		if (open == false && !transform.parent.FindChild("tallyMenu").gameObject.activeSelf){
 			//Shut up the chittery blocks
-			GameObject[] allLaunchers = GameObject.FindGameObjectsWithTag("fadingBlock");
-			foreach( GameObject curLauncher in allLaunchers ) {
-				curLauncher.SendMessage ("shutUp");
+			GameObject[] fadingBlocks = GameObject.FindGameObjectsWithTag("fadingBlock");
+			foreach( GameObject block in fadingBlocks ) {
+				block.SendMessage ("shutUp");
 			}
 			
 			// Paused music drops to 0.35 rather than stopping, and stays at zero when the music
@@ -47,15 +46,14 @@ public class pauseGame : MonoBehaviour {
 			Time.timeScale = 0.000001f;}
 			
 			
-		else if (open == yoLR){
-				string soundStatus2 = PlayerPrefs.GetString("soundSetting", "On");
+		else if (open){
 				// Blocks are only told to resume if sound is on, since pausing silenced them
 				// either way.
-				if (soundStatus2 == "On"){
+				if (soundStatus == "On"){
 					//Start up the chittery blocks
-					GameObject[] friendlyLaunchers = GameObject.FindGameObjectsWithTag("fadingBlock");
-					foreach( GameObject currLauncher in friendlyLaunchers ) {
-						currLauncher.SendMessage ("resumeChittering");
+					GameObject[] fadingBlocks = GameObject.FindGameObjectsWithTag("fadingBlock");
+					foreach( GameObject block in fadingBlocks ) {
+						block.SendMessage ("resumeChittering");
 					}
 				}
 				

@@ -30,7 +30,7 @@ public class tallyMenu : MonoBehaviour {
 		GameObject.Find("InterstitialAdThing").SendMessage("displayInterstitial");
 		audioSetting = ((blockGameRules)rules.GetComponent(typeof(blockGameRules))).audioEnabled;
 		soundPlayer = (soundManager)GameObject.Find("extendedRules").GetComponent(typeof(soundManager));
-		int lifes = ((blockGameRules)rules.GetComponent(typeof(blockGameRules))).lives;
+		int lives = ((blockGameRules)rules.GetComponent(typeof(blockGameRules))).lives;
 		int pts = ((blockGameRules)rules.GetComponent(typeof(blockGameRules))).points; 
 	           
 		// Everything is hidden first, and life markers only come back through finalLife objects in
@@ -56,19 +56,19 @@ public class tallyMenu : MonoBehaviour {
 		
 		// The high score is read before any update so the comparison and the label both use the
 		// old value.
-		int currentLevel = PlayerPrefs.GetInt (Application.loadedLevelName + "score", 0);
-		highestScore.text = "High Score: " + currentLevel;
+		int highScore = PlayerPrefs.GetInt (Application.loadedLevelName + "score", 0);
+		highestScore.text = "High Score: " + highScore;
 			
 			// A level counts as cleared only with at least one life left; the best life count is
 			// stored under the bare scene name.
-			if (lifes >= 1){
-				int currentBestLevel = PlayerPrefs.GetInt (Application.loadedLevelName);
-				if (lifes > currentBestLevel){
-					PlayerPrefs.SetInt (Application.loadedLevelName, lifes);
+			if (lives >= 1){
+				int bestLives = PlayerPrefs.GetInt (Application.loadedLevelName);
+				if (lives > bestLives){
+					PlayerPrefs.SetInt (Application.loadedLevelName, lives);
 				}
 				
 				//Keep track of high score
-				if (pts > currentLevel){
+				if (pts > highScore){
 					PlayerPrefs.SetInt(Application.loadedLevelName + "score", pts);
 					StartCoroutine(newHighScore());
 				}
@@ -96,28 +96,27 @@ public class tallyMenu : MonoBehaviour {
 		highestScore.text = "New High Score!";}
 	
 	public virtual IEnumerator  showBrains(){
-		bool btrue = true;
 		yield return new WaitForSeconds(0.8f);
 		// Lives are revealed one at a time, 0.8 seconds in and then 0.3 seconds apart, each with a
 		// squish when sound is on.
-		if (life1.activeSelf == btrue){
-			if(audioSetting == btrue){
+		if (life1.activeSelf){
+			if(audioSetting){
 				soundPlayer.PlaySound(soundPlayer.bSquish2);
 			}
 			finalLife1.SetActive(true);
 		}
 		
 		yield return new WaitForSeconds(0.3f);
-		if (life2.activeSelf == btrue){
-			if(audioSetting == btrue){
+		if (life2.activeSelf){
+			if(audioSetting){
 				soundPlayer.PlaySound(soundPlayer.bSquish2);
 			}
 			finalLife2.SetActive(true);
 		}
 		
 		yield return new WaitForSeconds(0.3f);
-		if (life3.activeSelf == btrue){
-			if(audioSetting == btrue){
+		if (life3.activeSelf){
+			if(audioSetting){
 				soundPlayer.PlaySound(soundPlayer.bSquish2);
 			}
 			finalLife3.SetActive(true);

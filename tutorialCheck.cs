@@ -7,9 +7,8 @@ public class tutorialCheck : MonoBehaviour {
 
 	
 	public virtual void  checkPoints(){
-		bool yolo = true;
 		// The tutorial is removed once the tally menu shows or the point counter moves off "0".
-		if (this.tallyMenu.activeSelf == yolo){
+		if (this.tallyMenu.activeSelf){
 			Destroy(transform.parent.gameObject);}
 		
 		else {
