@@ -93,27 +93,27 @@ public class channelTotals : MonoBehaviour
 	
 	public virtual void updatePoints ()
 	{
-		// This local shadows the field and reads the saved best, not the running sum.
-		int channelTotalPts = PlayerPrefs.GetInt (string.Empty + "chan" + chanNum + "totalPoints", 0);
-		GetComponent<GUIText> ().text = string.Empty + channelTotalPts;
+		// The saved best, not the running sum in channelTotalPts.
+		int savedTotalPts = PlayerPrefs.GetInt (string.Empty + "chan" + chanNum + "totalPoints", 0);
+		GetComponent<GUIText> ().text = string.Empty + savedTotalPts;
 
 		// When pointsForAchievement is 0, this branch never runs. For any total of 0 or more the
 		// else-if is tried next and is skipped by its != 0 check, so nothing is sent. Like the
 		// brains, only the percentage gained since the last report is sent.
-		if (channelTotalPts < pointsForAchievement && channelTotalPts * 100 / pointsForAchievement > sentPoints * 100 / pointsForAchievement) {
+		if (savedTotalPts < pointsForAchievement && savedTotalPts * 100 / pointsForAchievement > sentPoints * 100 / pointsForAchievement) {
 			Debug.Log ("less than");
 			
 			if (chanNum == "01") {
-				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN01_POINTS", (channelTotalPts * 100 / pointsForAchievement - sentPoints * 100 / pointsForAchievement));
+				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN01_POINTS", (savedTotalPts * 100 / pointsForAchievement - sentPoints * 100 / pointsForAchievement));
 			}
 			
 			else if (chanNum == "02") {
-				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN02_POINTS", (channelTotalPts * 100 / pointsForAchievement - sentPoints * 100 / pointsForAchievement));
+				Prime31.PlayGameServices.incrementAchievement ("ACHIEVEMENT_CHAN02_POINTS", (savedTotalPts * 100 / pointsForAchievement - sentPoints * 100 / pointsForAchievement));
 			}
-			sentPoints = channelTotalPts;
+			sentPoints = savedTotalPts;
 		}
 		
-		else if (channelTotalPts >= pointsForAchievement && pointsForAchievement != 0 && !reportedPoints) {
+		else if (savedTotalPts >= pointsForAchievement && pointsForAchievement != 0 && !reportedPoints) {
 			reportedPoints = true;
 			
 			if (chanNum == "01") {
@@ -127,11 +127,11 @@ public class channelTotals : MonoBehaviour
 		
 		// The leaderboard gets the saved best every time this runs.
 		if (chanNum == "01") {
-			Prime31.PlayGameServices.submitScore ("LEADERBOARD_CHAN01", channelTotalPts, string.Empty);
+			Prime31.PlayGameServices.submitScore ("LEADERBOARD_CHAN01", savedTotalPts, string.Empty);
 		}
 		
 		else if (chanNum == "02") {
-			Prime31.PlayGameServices.submitScore ("LEADERBOARD_CHAN02", channelTotalPts, string.Empty);
+			Prime31.PlayGameServices.submitScore ("LEADERBOARD_CHAN02", savedTotalPts, string.Empty);
 		}
 	}
 }

@@ -70,9 +70,9 @@ public class lampSwitch : UnityEngine.MonoBehaviour
     {
         // Needs the titleScreenTotals component on the main camera. The jar shows full once the
         // best score reaches the amount needed to fill it.
-        int highScoreJ = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).mostBrainsEver;
-        int jarFullAmm = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).brainsForJar;
-        if (highScoreJ >= jarFullAmm) {
+        int mostBrainsEver = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).mostBrainsEver;
+        int brainsForJar = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).brainsForJar;
+        if (mostBrainsEver >= brainsForJar) {
             this.shelvesAni.RestoreBoneTexture("Jar");
             ((SmoothMoves.BoneAnimation)this.shelvesAni.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "brainJarEmptyLit", "titleScreen", "brainJarFullLit");
         } else {
@@ -102,11 +102,11 @@ public class lampSwitch : UnityEngine.MonoBehaviour
     }
     public virtual void lightOff()
     {
-        int highScoreJ = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).mostBrainsEver;
-        int jarFullAmm = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).brainsForJar;
+        int mostBrainsEver = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).mostBrainsEver;
+        int brainsForJar = ((titleScreenTotals)UnityEngine.Camera.main.GetComponent(typeof(titleScreenTotals))).brainsForJar;
         // lightOn's swap is undone with RestoreBoneTexture before the unlit jar frame is swapped
         // in.
-        if (highScoreJ >= jarFullAmm) {
+        if (mostBrainsEver >= brainsForJar) {
             this.shelvesAni.RestoreBoneTexture("Jar");
             ((SmoothMoves.BoneAnimation)this.shelvesAni.GetComponent(typeof(SmoothMoves.BoneAnimation))).SwapTexture("titleScreen", "brainJarEmptyLit", "titleScreen", "brainJarFull");
         } else {

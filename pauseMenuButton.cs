@@ -71,8 +71,8 @@ public class pauseMenuButton : MonoBehaviour {
 				((blockGameRules)gameRules.GetComponent(typeof(blockGameRules))).restartingLevel = true;
 					pauseAni.Play("RetryTouch");
 					Time.timeScale = 1;
-					GameObject loadingAni2 = GameObject.Find("loadingScreen").transform.FindChild("loadingAni").gameObject;
-					loadingAni2.SetActive(true);
+					GameObject loadingAni = GameObject.Find("loadingScreen").transform.FindChild("loadingAni").gameObject;
+					loadingAni.SetActive(true);
 					GameObject.Find("Super Camera").GetComponent<Camera>().enabled = true;
 					
 					string musicStatus = PlayerPrefs.GetString("musicSetting", "On");

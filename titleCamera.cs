@@ -36,10 +36,10 @@ public class titleCamera : MonoBehaviour {
     	// This zoom never clears its flag, so it runs until the scene changes.
     	if(zoomingToTV){
     		// Twice the duration makes this zoom ramp up half as fast as the title zoom.
-    		float t22 = (Time.time - startTime)/(duration*2);
+    		float t = (Time.time - startTime)/(duration*2);
     		//lerp between one value and another, speed of lerp determined by t
-    		GetComponent<Camera>().orthographicSize = Mathf.Lerp(GetComponent<Camera>().orthographicSize, toOrthoSizeLL,t22*Time.deltaTime);
-    		transform.localPosition = Vector3.Lerp(transform.localPosition, toPositionLL, t22*Time.deltaTime);
+    		GetComponent<Camera>().orthographicSize = Mathf.Lerp(GetComponent<Camera>().orthographicSize, toOrthoSizeLL,t*Time.deltaTime);
+    		transform.localPosition = Vector3.Lerp(transform.localPosition, toPositionLL, t*Time.deltaTime);
     	}
 }
 
